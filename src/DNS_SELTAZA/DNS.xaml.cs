@@ -154,7 +154,10 @@ namespace DNS_SELTAZA
 
         private void txtDomen_KeyDown(object sender, KeyEventArgs e)
         {
-            
+            if (e.Key == Key.Enter)
+            {
+                bIzborOvozm_Click(sender, e);
+            }
         }
 
         private void bIzborOvozm_Click(object sender, RoutedEventArgs e)

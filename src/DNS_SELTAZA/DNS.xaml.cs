@@ -45,8 +45,7 @@ namespace DNS_SELTAZA
                         
 
                         // Parse throws FormatException on text that is not an address, and the
-                        // lookup throws when no host answers; the empty catch below swallows both,
-                        // so the user sees nothing.
+                        // lookup throws when no host answers; the catch below shows either message.
                         IPAddress ip = IPAddress.Parse(txtIP.Text);
                         IPHostEntry entry = Dns.GetHostByAddress(ip);
                         IPAddress[] IpList = entry.AddressList;
@@ -72,9 +71,9 @@ namespace DNS_SELTAZA
                     }
 
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
 
         }
@@ -202,8 +201,9 @@ namespace DNS_SELTAZA
                         Process.Start("notepad.exe", curFile);
                         Thread.Sleep(1000);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                         try
                         {
                             File.Delete(curFile);

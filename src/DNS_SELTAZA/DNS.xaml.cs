@@ -169,7 +169,7 @@ namespace DNS_SELTAZA
             DomenotDNS = txtDomen.Text;            
         }
 
-        private void button1_Click_1(object sender, RoutedEventArgs e)
+        private void btnSave_Click(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -49,7 +49,6 @@ namespace DNS_SELTAZA
                         IPAddress ip = IPAddress.Parse(txtIP.Text);
                         IPHostEntry entry = Dns.GetHostByAddress(ip);
                         IPAddress[] IpList = entry.AddressList;
-                        string[] alias = entry.Aliases;
 
                         // Blank entries frame each result block so consecutive lookups stay
                         // readable in the list and in the saved file.
